@@ -214,6 +214,7 @@ public class gamecomplete : MonoBehaviour
         {
             GetComponent<AudioSource>().PlayOneShot(Buttonaudiclip, 1);
             settingPanel.SetActive(true);
+            mainPanel.SetActive(false);
         }
         else if (btn_name == "quitYes")
         {

@@ -143,7 +143,6 @@ public class player : MonoBehaviour
             StartCoroutine("instanciatePeople");
             instantiate = false;
             
-        }
 
         // index is the child of BusStationParent that is currently shown. Turning the next one on
         // and the previous one off keeps one station marker visible.
@@ -191,6 +190,7 @@ public class player : MonoBehaviour
         if ((gamecomplete.currentlevel - 1) == 9)
         {
             gamecomplete.currenttimeoflevel += 10;
+        }
         }
 
     }
