@@ -70,6 +70,9 @@ namespace UnityEngine
         {
             m = N.Matrix4x4.CreateScale(scale.N) * N.Matrix4x4.CreateFromQuaternion(rotation.q) * N.Matrix4x4.CreateTranslation(position.N)
         };
+
+        public override bool Equals(object o) => o is Matrix4x4 other && other.m == m;
+        public override int GetHashCode() => m.GetHashCode();
     }
 
     public struct Color
