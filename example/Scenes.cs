@@ -21,11 +21,9 @@ public static class Scenes
         return o;
     }
 
-    static T With<T>(this GameObject o) where T : Component => o.AddComponent<T>();
-
     static BoxCollider Box(GameObject o, float x, float y, float z, bool trigger = false, bool enabled = true)
     {
-        var b = o.With<BoxCollider>();
+        var b = o.AddComponent<BoxCollider>();
         b.size = new Vector3(x, y, z);
         b.isTrigger = trigger;
         b.enabled = enabled;
@@ -35,13 +33,13 @@ public static class Scenes
     static void Menu()
     {
         var menu = Make("Menu");
-        var g = menu.With<gamecomplete>();
-        g.audio = menu.With<AudioSource>();
+        var g = menu.AddComponent<gamecomplete>();
+        g.audio = menu.AddComponent<AudioSource>();
         g.Buttonaudiclip = new AudioClip();
         g.adsObject = Make("Ads");
-        g.adsObject.With<MyAdsManager>();
+        g.adsObject.AddComponent<MyAdsManager>();
         g.crossPromotionObject = Make("CrossPromotion");
-        g.crossPromotionObject.With<CrossPromotion>();
+        g.crossPromotionObject.AddComponent<CrossPromotion>();
         g.mainPanel = Make("MainPanel", active: false);
         g.TruckSelectionPanel = Make("TruckSelectionPanel", active: false);
         g.LevelSelectionPanel = Make("LevelSelectionPanel", active: false);
@@ -55,7 +53,7 @@ public static class Scenes
         for (int i = 0; i < 10; i++)
         {
             var level = Make("Level" + (i + 1), parent: g.lvls);
-            level.With<Button>().interactable = false;
+            level.AddComponent<Button>().interactable = false;
             if (i > 0)
             {
                 g.Locks[i - 1] = Make("Lock", parent: level);
@@ -72,11 +70,11 @@ public static class Scenes
         g.lockButton2 = Make("Truck2Lock", parent: g.TruckSelectionPanel);
         g.playButtonTruck = Make("PlayTruck", parent: g.TruckSelectionPanel);
         g.BuyButton = Make("Buy", parent: g.TruckSelectionPanel, active: false);
-        g.ScoreText = Make("Coins").With<Text>();
+        g.ScoreText = Make("Coins").AddComponent<Text>();
         g.soundBtn = Make("Sound", parent: g.settingPanel);
-        g.soundBtn.With<Image>();
+        g.soundBtn.AddComponent<Image>();
         g.soundONOff = new[] { new Sprite { name = "sound on" }, new Sprite { name = "sound off" } };
-        Make("EventSystemChecker").With<EventSystemChecker>();
+        Make("EventSystemChecker").AddComponent<EventSystemChecker>();
     }
 
     // A road along +z with the stops on it, in the order a level drives them.
@@ -86,19 +84,19 @@ public static class Scenes
     {
         Box(Make("Road", 0, -0.5f, 250), 12, 1, 600);
         var bus = Make("Bus", tag: "Player");
-        bus.With<Rigidbody>();
-        bus.With<RCCCarControllerV2>();
+        bus.AddComponent<Rigidbody>();
+        bus.AddComponent<RCCCarControllerV2>();
         Box(bus, 3, 3, 10).center = new Vector3(0, 1.6f, 0);
-        var p = bus.With<player>();
-        p.fl = Make("WheelFL", -1, 0.5f, 3.5f, parent: bus).With<WheelCollider>();
-        p.fr = Make("WheelFR", 1, 0.5f, 3.5f, parent: bus).With<WheelCollider>();
-        p.rl = Make("WheelRL", -1, 0.5f, -3.5f, parent: bus).With<WheelCollider>();
-        p.rr = Make("WheelRR", 1, 0.5f, -3.5f, parent: bus).With<WheelCollider>();
+        var p = bus.AddComponent<player>();
+        p.fl = Make("WheelFL", -1, 0.5f, 3.5f, parent: bus).AddComponent<WheelCollider>();
+        p.fr = Make("WheelFR", 1, 0.5f, 3.5f, parent: bus).AddComponent<WheelCollider>();
+        p.rl = Make("WheelRL", -1, 0.5f, -3.5f, parent: bus).AddComponent<WheelCollider>();
+        p.rr = Make("WheelRR", 1, 0.5f, -3.5f, parent: bus).AddComponent<WheelCollider>();
         p.target = Make("Door", 2, 0, 2, parent: bus).transform;
 
         // Each zone is a little longer than the wheelbase: the bus stands on it with all four wheels.
         var stops = new[] { ("pickup", Pickup), ("pickup1", Pickup1), ("drop", Drop), ("pickup2", Pickup2), ("finish", Finish) };
-        var manager = Make("GameManager").With<GameManager>();
+        var manager = Make("GameManager").AddComponent<GameManager>();
         manager.BusStationParent = Make("BusStations");
         for (int i = 0; i < stops.Length; i++)
         {
@@ -119,30 +117,30 @@ public static class Scenes
         Box(Make("SignalCheck", 0, 2, SignalCheck, "signalcheck"), 12, 4, 1, true);
         Box(Make("StopLine", 0, 2, StopLine, "stop"), 12, 4, 1, true, false);
         Box(Make("TextStop", 0, 2, StopLine + 10, "TextStop"), 12, 4, 1, true, false);
-        Make("TrafficLight", 6, 0, StopLine).With<TrafficLightsControl1>();
+        Make("TrafficLight", 6, 0, StopLine).AddComponent<TrafficLightsControl1>();
 
         // A car on a side road that crosses the first pickup stop.
         var car = Make("TrafficCar", 40, 0, Pickup);
-        var move = car.With<hoMove>();
+        var move = car.AddComponent<hoMove>();
         move.waypoints = new[] { Make("Waypoint0", -40, 0, Pickup).transform, Make("Waypoint1", 40, 0, Pickup).transform };
-        car.With<homovecontroller>();
+        car.AddComponent<homovecontroller>();
 
         Box(Make("Rock", 30, 1, 100, "obstacles"), 2, 2, 2);
-        Make("ForcedReset").With<ForcedReset>();
+        Make("ForcedReset").AddComponent<ForcedReset>();
         var zone = Make("BrakeZone", -30, 0, 100);
         zone.transform.rotation = Quaternion.Euler(0, 30, 0);
         zone.transform.localScale = new Vector3(2, 1, 1);
-        zone.With<RCCAIBrakeZone>();
+        zone.AddComponent<RCCAIBrakeZone>();
         Box(zone, 4, 2, 8, true);
-        Make("BrakeZones").With<RCCAIBrakeZonesContainer>().brakeZones.Add(zone.transform);
-        Make("EventSystemChecker").With<EventSystemChecker>();
+        Make("BrakeZones").AddComponent<RCCAIBrakeZonesContainer>().brakeZones.Add(zone.transform);
+        Make("EventSystemChecker").AddComponent<EventSystemChecker>();
     }
 
     static Move Passenger(string name, float x, float z, bool active)
     {
         var o = Make(name, x, 0, z, active: active);
-        o.With<Animator>();
-        return o.With<Move>();
+        o.AddComponent<Animator>();
+        return o.AddComponent<Move>();
     }
 
     // The player's throttle: the bus rolls along the road to z, half a unit a frame.
