@@ -23,6 +23,9 @@ public class player : MonoBehaviour
     /// </summary>
     public static player instance;
     public int index;
+    // The boarding count whose station marker is shown, so a stop moves the marker and adds its
+    // bonus once however many frames the bus stays on it.
+    public int stationpeople;
     public bool pickupbool;
     public bool pickupbool1;
     public bool pickupbool2;
@@ -215,8 +218,9 @@ public class player : MonoBehaviour
 
             if (Move.peopleindex == 2)
             {
-                if (index < GameManager.instance.BusStationParent.transform.childCount)
+                if (index < GameManager.instance.BusStationParent.transform.childCount - 1 && stationpeople < Move.peopleindex)
                 {
+                    stationpeople = Move.peopleindex;
                     index++;
                     GameManager.instance.BusStationParent.transform.GetChild(index).gameObject.SetActive(true);
                     GameManager.instance.BusStationParent.transform.GetChild(index - 1).gameObject.SetActive(false);
@@ -281,8 +285,9 @@ public class player : MonoBehaviour
 
             if (Move.peopleindex == 4)
             {
-                if (index < GameManager.instance.BusStationParent.transform.childCount)
+                if (index < GameManager.instance.BusStationParent.transform.childCount - 1 && stationpeople < Move.peopleindex)
                 {
+                    stationpeople = Move.peopleindex;
                     index++;
                     GameManager.instance.BusStationParent.transform.GetChild(index).gameObject.SetActive(true);
                     GameManager.instance.BusStationParent.transform.GetChild(index - 1).gameObject.SetActive(false);
@@ -344,8 +349,9 @@ public class player : MonoBehaviour
 
             if (Move.peopleindex == 6)
             {
-                if (index < GameManager.instance.BusStationParent.transform.childCount)
+                if (index < GameManager.instance.BusStationParent.transform.childCount - 1 && stationpeople < Move.peopleindex)
                 {
+                    stationpeople = Move.peopleindex;
                     index++;
                     GameManager.instance.BusStationParent.transform.GetChild(index).gameObject.SetActive(true);
                     GameManager.instance.BusStationParent.transform.GetChild(index - 1).gameObject.SetActive(false);
@@ -409,8 +415,9 @@ public class player : MonoBehaviour
 
             if (Move.peopleindex == 8)
             {
-                if (index < GameManager.instance.BusStationParent.transform.childCount)
+                if (index < GameManager.instance.BusStationParent.transform.childCount - 1 && stationpeople < Move.peopleindex)
                 {
+                    stationpeople = Move.peopleindex;
                     index++;
                     GameManager.instance.BusStationParent.transform.GetChild(index).gameObject.SetActive(true);
                     GameManager.instance.BusStationParent.transform.GetChild(index - 1).gameObject.SetActive(false);
@@ -443,9 +450,9 @@ public class player : MonoBehaviour
                     GameObject go = Instantiate(GameManager.instance.peopleprefab1, target.position, target.rotation) as GameObject;
                     go.GetComponent<Animator>().SetBool("Walk", true);
                     go.GetComponent<Animator>().SetBool("Walk1", true);
-                    // This changes the prefab asset rather than the spawned copy, so every later
-                    // Instantiate of it starts with Move disabled.
-                    GameManager.instance.peopleprefab1.GetComponent<Move>().enabled = false;
+                    // A passenger who steps out must not walk back to the bus, so Move is off on
+                    // the spawned copy.
+                    go.GetComponent<Move>().enabled = false;
                     StartCoroutine(stopwalk(go));
                 }
                 if (choice == 1)
@@ -453,7 +460,7 @@ public class player : MonoBehaviour
                     GameObject pn = Instantiate(GameManager.instance.Peopleprefab, target.position, target.rotation) as GameObject;
                     pn.GetComponent<Animator>().SetBool("Walk", true);
                     pn.GetComponent<Animator>().SetBool("Walk1", true);
-                    GameManager.instance.Peopleprefab.GetComponent<Move>().enabled = false;
+                    pn.GetComponent<Move>().enabled = false;
                     StartCoroutine(stopwalk(pn));
                 }
 
@@ -501,7 +508,7 @@ public class player : MonoBehaviour
                     GameObject go = Instantiate(GameManager.instance.peopleprefab1, target.position, target.rotation) as GameObject;
                     go.GetComponent<Animator>().SetBool("Walk", true);
                     go.GetComponent<Animator>().SetBool("Walk1", true);
-                    GameManager.instance.peopleprefab1.GetComponent<Move>().enabled = false;
+                    go.GetComponent<Move>().enabled = false;
                     StartCoroutine(stopwalk(go));
                 }
                 if (choice == 1)
@@ -509,7 +516,7 @@ public class player : MonoBehaviour
                     GameObject pn = Instantiate(GameManager.instance.Peopleprefab, target.position, target.rotation) as GameObject;
                     pn.GetComponent<Animator>().SetBool("Walk", true);
                     pn.GetComponent<Animator>().SetBool("Walk1", true);
-                    GameManager.instance.Peopleprefab.GetComponent<Move>().enabled = false;
+                    pn.GetComponent<Move>().enabled = false;
                     StartCoroutine(stopwalk(pn));
                 }
                 if (choice == 2)
@@ -517,7 +524,7 @@ public class player : MonoBehaviour
                     GameObject pm = Instantiate(GameManager.instance.Peopleprefab, target.position, target.rotation) as GameObject;
                     pm.GetComponent<Animator>().SetBool("Walk1", true);
                     pm.GetComponent<Animator>().SetBool("Walk2", true);
-                    GameManager.instance.Peopleprefab.GetComponent<Move>().enabled = false;
+                    pm.GetComponent<Move>().enabled = false;
                     StartCoroutine(stopwalk(pm));
                 }
             }
@@ -537,13 +544,12 @@ public class player : MonoBehaviour
     }
     IEnumerator stopwalk(GameObject obj)
     {
-        // timei is shared by every passenger and drops by one per call, so each spawned passenger
-        // waits a shorter time before stopping.
-        timei--;
+        // timei is shared by every passenger and rises by one per call, so each spawned passenger
+        // walks a second longer than the one before and they stop apart.
+        timei++;
         
         yield return new WaitForSeconds(timei);
-        // Stops the walk on this spawned instance. Move on the prefab itself was already disabled
-        // when it spawned.
+        // Stops the walk on this spawned instance. Its Move was already disabled when it spawned.
         obj.GetComponent<Move>().enabled = false;
         obj.GetComponent<Animator>().SetBool("Walk", false);
         obj.GetComponent<Animator>().SetBool("Walk1", false);

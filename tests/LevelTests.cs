@@ -40,6 +40,18 @@ public class LevelTests : Game
         Assert.True(Station(1).activeSelf);
         Assert.False(Station(0).activeSelf);
         Assert.InRange(gamecomplete.currenttimeoflevel - before, 14.9f, 15);
+        // Still on the stop a few frames later: the marker and the bonus stay.
+        Engine.Run(0.1f);
+        Assert.Equal(1, bus.index);
+        Assert.InRange(gamecomplete.currenttimeoflevel - before, 14.7f, 15);
+
+        // A stop at the last station marker has none to show next.
+        bus = OpenLevel();
+        bus.index = GameManager.instance.BusStationParent.transform.childCount - 1;
+        Scenes.DriveTo(Scenes.Pickup);
+        Engine.Run(10);
+        Assert.Equal(2, Move.peopleindex);
+        Assert.Equal(4, bus.index);
     }
 
     [Fact]
@@ -47,9 +59,14 @@ public class LevelTests : Game
     {
         gamecomplete.currentlevel = 3;
         var bus = OpenLevel();
+        // The passengers of the first stop have been called to the bus; those who step out walk away.
+        GameManager.instance.animpeople = true;
+        GameManager.instance.peopleprefab1.tag = GameManager.instance.Peopleprefab.tag = "Respawn";
         bus.transform.position = new Vector3(0, 0, Scenes.Drop);
         float start = gamecomplete.currenttimeoflevel;
-        Engine.Run(5.9f);
+        Engine.Run(2.5f);
+        Assert.True(GameObject.FindGameObjectWithTag("Respawn").GetComponent<Animator>().GetBool("Walk"));
+        Engine.Run(3.4f);
         Assert.True(bus.GetComponent<Rigidbody>().isKinematic);
         Engine.Run(0.2f);
         Assert.False(bus.GetComponent<Rigidbody>().isKinematic);
@@ -57,6 +74,7 @@ public class LevelTests : Game
         Assert.True(Station(1).activeSelf);
         Assert.False(Station(0).activeSelf);
         Assert.InRange(gamecomplete.currenttimeoflevel, start - 6.1f + 11.9f, start - 6.1f + 12.1f);
+        Assert.Equal(0, Move.peopleindex);
     }
 
     [Fact]
